@@ -16,17 +16,29 @@ public partial class pause : MonoBehaviour {
 	public void LoadInterstitial() {
 		interstitialAd = new InterstitialAd("YOUR_PLACEMENT_ID");
 		interstitialAd.Register(gameObject);
-		
+		interstitialAd.InterstitialAdDidLoad = OnInterstitialLoaded;
+		interstitialAd.InterstitialAdDidFailWithError = OnInterstitialFailedToLoad;
+		interstitialAd.InterstitialAdWillLogImpression = OnInterstitialLoggingImpression;
+		interstitialAd.InterstitialAdDidClick = OnInterstitialClicked;
+		interstitialAd.LoadAd();
 	}
 	
 	
 	public void ShowInterstitial() {
-		
-		
+		if(isLoaded){
+			interstitialAd.Show();
+			isLoaded = false;
+		}
 	}
 	void OnDestroy()
 	{
-		
+		if(interstitialAd != null){
+			interstitialAd.Dispose();
+		}
+	}
+	
+	void Start () {
+		LoadInterstitial();
 	}
 	
 	
@@ -67,6 +79,9 @@ public partial class pause : MonoBehaviour {
 			// Each press flips paused between true and false.
 			paused ^=true;
 			flag = true;
+			if(paused){
+				ShowInterstitial();
+			}
 			
 		}
 		if(paused){
