@@ -175,7 +175,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Calls a script's method by name, private or not, as Unity does; does nothing where it has none.</summary>
-		public static void Send(MonoBehaviour b, string method, params object[] args){
+		internal static void Send(MonoBehaviour b, string method, params object[] args){
 			MethodInfo m;
 			if(!methods.TryGetValue((b.GetType(), method), out m)){
 				m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
