@@ -142,6 +142,7 @@ public class HorseMover : MonoBehaviour {
 		}
 		else{
 			starttime = Time.time;
+			stoptime = Time.time;
 			stopflag = true;
 		}
 		// Each finish line marked as finished keeps the horse coasting and ends the race after 0.5
@@ -252,9 +253,8 @@ public class HorseMover : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision col) {
 		if(col.gameObject.tag == "obstacle" || col.gameObject.tag == "health"){
-			if(!collide){
-				// An icon is hidden before hitCount goes up, so health must hold at least as many
-				// entries as hits can reach.
+			if(!collide && hitCount<5){
+				// An icon is hidden before hitCount goes up; hits stop at five, one for each icon.
 				health[hitCount].SetActive(false);
 			  	hitCount++; 
 				Debug.Log("collision"+ hitCount);

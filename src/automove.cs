@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Idles until the shared "start" pref is 1, then gallops toward waypoints[WPindexPointer], which
-/// must be a valid index.
+/// Idles until the shared "start" pref is 1, then gallops toward waypoints[WPindexPointer], taken
+/// round the course, since the trigger scripts wrap the index only in their Update.
 /// </summary>
 public class automove : MonoBehaviour
 {
@@ -48,7 +48,7 @@ public class automove : MonoBehaviour
                     base.GetComponent<Animation>().CrossFade("Jump", 0.2f);
                 }
             }
-            waypoint = waypoints[WPindexPointer];
+            waypoint = waypoints[WPindexPointer % waypoints.Length];
             this.Accell();
         }
     }

@@ -54,7 +54,7 @@ public partial class pause : MonoBehaviour {
 				}
 			}
 			else{
-				// On resume, audio stays paused if sound is 1 and plays again otherwise.
+				// On resume, audio stays paused if sound is 1 and otherwise plays on from where it paused.
 				if(PlayerPrefs.GetInt("sound")==1){
 					for(int i=0;i<audioSources.Length;i++){
 						audioSources[i].Pause();
@@ -63,7 +63,7 @@ public partial class pause : MonoBehaviour {
 				}
 				else{
 					for(int i=0;i<audioSources.Length;i++){
-						audioSources[i].Play();
+						audioSources[i].UnPause();
 					}
 					
 				}

@@ -63,8 +63,11 @@ namespace UnityEngine {
 	/// <summary>Plays only on an active object, as Unity does.</summary>
 	public class AudioSource : Behaviour {
 		public bool isPlaying;
-		public void Play(){ isPlaying = enabled && gameObject.activeInHierarchy; }
-		public void Pause(){ isPlaying = false; }
+		bool paused;
+		public void Play(){ isPlaying = enabled && gameObject.activeInHierarchy; paused = false; }
+		public void Pause(){ paused = paused || isPlaying; isPlaying = false; }
+		/// <summary>Plays on only what Pause stopped.</summary>
+		public void UnPause(){ if(paused) Play(); }
 	}
 
 	public class Camera : Behaviour {

@@ -17,8 +17,6 @@ static class Play {
 	public static bool Active(string name){ return Game.Find(name).activeInHierarchy; }
 	/// <summary>A race scene with the keys that the menu and the shop leave.</summary>
 	public static void Race(string scene, int type, int horse = 0, int laps = 2){
-		// A player spends some seconds in the menu first; the horse's coast timer counts from then.
-		if(Time.time < 3) Run("wait 3");
 		PlayerPrefs.SetInt("type", type);
 		PlayerPrefs.SetInt("horse", horse);
 		PlayerPrefs.SetInt("x", laps);
@@ -234,6 +232,8 @@ public class JobTests {
 		Assert.True(Play.Get<HorseMover>("horse0").gameover);
 		Assert.True(Play.Active("result"));
 		Assert.Equal(0, PlayerPrefs.GetInt("start"));
+		Play.Run(Play.pause, Play.restart, "touch run 1");
+		Assert.True(Play.At("horse0").z > 0);
 	}
 
 	[Fact]
