@@ -16,7 +16,7 @@ public class HorseMover : MonoBehaviour {
 	public int lapsRequired;
 	public GameObject result;
 	public GUITexture[] buttons;
-	bool fool,collide;
+	bool raceEnded,collide;
 	void Awake(){
 		// Resets time scale in case the scene was reloaded while paused, since pause leaves it at
 		// 0.
@@ -37,10 +37,10 @@ public class HorseMover : MonoBehaviour {
 		}
 		lapsRequired = PlayerPrefs.GetInt("x");
 		// Replays the second audio source every 10 seconds while sound is on, starting at once.
-		InvokeRepeating ("getdown", 0, 10);
+		InvokeRepeating ("replaySound", 0, 10);
 	}	
 	
-	void getdown () {
+	void replaySound () {
 		if(PlayerPrefs.GetInt("sound")==0)
 			gameObject.GetComponents<AudioSource>()[1].Play();
 	}
@@ -130,9 +130,9 @@ public class HorseMover : MonoBehaviour {
 				}
 				else{
 					Debug.Log("health = 0");
-					// Called every physics step while dead; game() keeps itself to one run through
-					// the fool flag.
-					Invoke("game",2f);
+					// Called every physics step while dead; endRace() keeps itself to one run through
+					// the raceEnded flag.
+					Invoke("endRace",2f);
 					this.GetComponent<Animation>()["Death"].wrapMode = WrapMode.ClampForever;
 					this.GetComponent<Animation>()["Death"].speed = 0.5f;
 					this.GetComponent<Animation>().Play("Death");
@@ -154,7 +154,7 @@ public class HorseMover : MonoBehaviour {
 				this.GetComponent<Animation>()["Gallop"].speed = 1;
 				starttime = Time.time;
 				stopflag = true;
-				Invoke("game",0.5f);
+				Invoke("endRace",0.5f);
 			}
 		}
 		if(PlayerPrefs.GetInt("type")!=5){
@@ -165,7 +165,7 @@ public class HorseMover : MonoBehaviour {
 				this.GetComponent<Animation>()["Gallop"].speed = 1;
 				starttime = Time.time;
 				stopflag = true;
-				Invoke("game",0.5f);
+				Invoke("endRace",0.5f);
 			}
 		}
 		// Coast after release: speed 0.12 then 0.1 then 0.05 per step as the time since release
@@ -210,12 +210,12 @@ public class HorseMover : MonoBehaviour {
 	/// <summary>
 	/// Runs once per scene: marks the game as over and clears "start" so input stops on reload.
 	/// </summary>
-	void game(){
-		if(!fool){
+	void endRace(){
+		if(!raceEnded){
 			gameover = true;
 			PlayerPrefs.SetInt("start",0);
 			PlayerPrefs.Save();
-			fool = true;
+			raceEnded = true;
 		}
 	}
 	/// <summary>
@@ -259,11 +259,11 @@ public class HorseMover : MonoBehaviour {
 			  	hitCount++; 
 				Debug.Log("collision"+ hitCount);
 				collide = true;
-				Invoke("fun",1f);
+				Invoke("endHitGrace",1f);
 			}
 		}
 	}
-	void fun(){
+	void endHitGrace(){
 		collide =false;
 	}
 }
