@@ -13,18 +13,18 @@ public class cameracontrol : MonoBehaviour {
 	public GUITexture[] levels;
 	public GUITexture[] timetriallevel;
 	public GameObject maincamera;
-	bool menubool;
-	float newtime;
+	bool menuSlidingIn;
+	float slideTime;
 	float menup;
 	float backp;
 	float typep;
-	bool time;
+	bool sliding;
 	bool shop;
 	public GUITexture[] locks;
 
 	
 	void Awake(){
-		menubool=true;
+		menuSlidingIn=true;
 		// "start" is set to 1 on every menu load; horses reads it in the race scene before
 		// starting hoof sounds.
 		PlayerPrefs.SetInt("start",1);
@@ -57,7 +57,7 @@ public class cameracontrol : MonoBehaviour {
 	void Update () {
 		// Lerp only closes a share of the gap each frame and never lands exactly on -0.3, so the
 		// check below stops this slide within 0.01 of it.
-		if(menubool)
+		if(menuSlidingIn)
 		{
 			menu[0].transform.position=Vector2.Lerp(menu[0].transform.position,new Vector2(-0.3f,menu[0].transform.position.y),Time.deltaTime*3);
 		}
@@ -66,7 +66,7 @@ public class cameracontrol : MonoBehaviour {
 		// -2, this block no longer runs.
 		if(menu[0].transform.position.x>-0.31f)
 		{
-			menubool=false;
+			menuSlidingIn=false;
 			//--------------IF MAIN PLAY BUTTON CLICKED GO TO TYPE OF COMPETITION--------------
 
 			if (Input.GetMouseButtonDown(0))
@@ -75,7 +75,7 @@ public class cameracontrol : MonoBehaviour {
 				// forward branch. The same pattern holds for every panel button.
 				if(mainmenu[0].HitTest(Input.mousePosition))
 				{
-					fun();
+					startSlide();
 					menup=1;
 					backp=0;
 					typep=0;
@@ -128,7 +128,7 @@ public class cameracontrol : MonoBehaviour {
 			//back1------->mainmenu
 			if(back[0].HitTest(Input.mousePosition))
 			{
-				fun();
+				startSlide();
 				backp=1;
 				typep=0;
 				menup=0;
@@ -136,7 +136,7 @@ public class cameracontrol : MonoBehaviour {
 			//back2----->trackmenu
 			else if(back[1].HitTest(Input.mousePosition))
 			{
-				fun();
+				startSlide();
 				backp=2;
 				typep=0;
 				menup=0;
@@ -144,7 +144,7 @@ public class cameracontrol : MonoBehaviour {
 			//back3----->typemenu
 			else if(back[2].HitTest(Input.mousePosition))
 			{
-				fun();
+				startSlide();
 				backp=3;
 				typep=0;
 				menup=0;
@@ -153,7 +153,7 @@ public class cameracontrol : MonoBehaviour {
 			//type:training---------->tracks
 			else if(type[0].HitTest(Input.mousePosition))
 			{
-				fun();
+				startSlide();
 				backp=0;
 				typep=1;
 				menup=0;
@@ -162,7 +162,7 @@ public class cameracontrol : MonoBehaviour {
 			//type:loseball---------->tracks
 			if(type[1].HitTest(Input.mousePosition))
 			{
-				fun();
+				startSlide();
 				backp=0;
 				typep=2;
 				menup=0;
@@ -171,7 +171,7 @@ public class cameracontrol : MonoBehaviour {
 			//type:time trial---------->tracks
 			if(type[2].HitTest(Input.mousePosition))
 			{
-				fun();
+				startSlide();
 				backp=0;
 				typep=3;
 				menup=0;
@@ -289,11 +289,11 @@ public class cameracontrol : MonoBehaviour {
 		
 			
 		
-		// Panel slides run only for 2 s after fun(). At 60 fps each frame closes 5 % of the gap,
+		// Panel slides run only for 2 s after startSlide(). At 60 fps each frame closes 5 % of the gap,
 		// and 0.95^120 leaves about 0.2 % of it, so panels stop close to their targets.
-		if(time)
+		if(sliding)
 		{
-			newtime+=Time.deltaTime;
+			slideTime+=Time.deltaTime;
 			//-----------ON CLICKING MAIN PLAY BTN------> type
 			if(menup==1)
 			{
@@ -345,9 +345,9 @@ public class cameracontrol : MonoBehaviour {
 			}
 
 			
-			if(newtime>2)
+			if(slideTime>2)
 			{
-				time=false;
+				sliding=false;
 			}
 		}
 	}
@@ -357,9 +357,9 @@ public class cameracontrol : MonoBehaviour {
 	/// Restarts the 2 s slide window. A click during a slide retargets the panels from wherever
 	/// they are.
 	/// </summary>
-	void fun(){
-		newtime=0;
-		time=true;
+	void startSlide(){
+		slideTime=0;
+		sliding=true;
 	}
 	
 	
