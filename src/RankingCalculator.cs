@@ -21,12 +21,12 @@ public class RankingCalculator : MonoBehaviour {
 		rankData.horses[4]=rankData.horses[4]-1;
 		rankData.horses[3]=rankData.horses[3]-1;
 		rankData.horses[0]=rankData.horses[0]-2;
-		InvokeRepeating ("fun", 1f, 0.5f);
+		InvokeRepeating ("updateRanking", 1f, 0.5f);
 	}
 	/// <summary>
 	/// Re-ranks every 0.5 s after a 1 s delay.
 	/// </summary>
-	void fun(){
+	void updateRanking(){
 		for(int k=0;k<rankData.myrank.Length;k++){
 			rankData.myrank[k] = k+1;
 		}

@@ -25,12 +25,12 @@ public class checkpoint : MonoBehaviour {
 			RankData.lapcount[i]=0;
 		}
 		CheckpointMarker.SetActive(false);
-		// The marker stays hidden for the first 10 s, then fun shows it.
-		Invoke("fun",10);	
+		// The marker stays hidden for the first 10 s, then showMarker shows it.
+		Invoke("showMarker",10);	
 	
 	}
 	
-	void fun(){
+	void showMarker(){
 		if(!CheckpointMarker.activeInHierarchy){
 		CheckpointMarker.SetActive(true);
 		}

@@ -6,9 +6,9 @@ using UnityEngine;
 public class training : MonoBehaviour {
 
 	void Awake (){
-		Invoke("fun",1f);
+		Invoke("startRace",1f);
 	}
-	void fun(){
+	void startRace(){
 		PlayerPrefs.SetInt("start",1);
 		PlayerPrefs.Save();
 		
