@@ -16,18 +16,18 @@ public class automove : MonoBehaviour
     public float minSpeed = 1f;
     public float rotationDamping = 25f;
 
-    string[] arr = new string[] { "Idlle", "Idle01", "Idle02", "Idle03" };
+    string[] idleClips = new string[] { "Idlle", "Idle01", "Idle02", "Idle03" };
 
     private void Awake()
     {
-        string name = arr[UnityEngine.Random.Range(0, arr.Length)];
-        base.GetComponent<Animation>()[name].speed = 0.5f;
-        base.GetComponent<Animation>().Play(name);
-        base.GetComponent<Animation>().wrapMode = WrapMode.Loop;
+        string name = idleClips[UnityEngine.Random.Range(0, idleClips.Length)];
+        GetComponent<Animation>()[name].speed = 0.5f;
+        GetComponent<Animation>().Play(name);
+        GetComponent<Animation>().wrapMode = WrapMode.Loop;
         // Jump plays once on layer 1, above the looping base layer, so it overlays the gallop
         // instead of replacing it.
-        base.GetComponent<Animation>()["Jump"].wrapMode = WrapMode.Once;
-        base.GetComponent<Animation>()["Jump"].layer = 1;
+        GetComponent<Animation>()["Jump"].wrapMode = WrapMode.Once;
+        GetComponent<Animation>()["Jump"].layer = 1;
         // The int overload excludes the max, so the limit is 25 to 29.
         speedLimit = UnityEngine.Random.Range(25, 30);
     }
@@ -36,8 +36,8 @@ public class automove : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("start") == 1)
         {
-            base.GetComponent<Animation>()["Gallop"].speed = 2f;
-            base.GetComponent<Animation>().CrossFade("Gallop", 0.2f);
+            GetComponent<Animation>()["Gallop"].speed = 2f;
+            GetComponent<Animation>().CrossFade("Gallop", 0.2f);
             
             RaycastHit hit;
             Vector3 rayDirection = transform.TransformDirection(Vector3.forward);
@@ -45,7 +45,7 @@ public class automove : MonoBehaviour
             {
                 if (hit.collider.tag == "obstacle")
                 {
-                    base.GetComponent<Animation>().CrossFade("Jump", 0.2f);
+                    GetComponent<Animation>().CrossFade("Jump", 0.2f);
                 }
             }
             waypoint = waypoints[WPindexPointer % waypoints.Length];
@@ -55,13 +55,13 @@ public class automove : MonoBehaviour
 
     private void Accell()
     {
-        Quaternion rotation = Quaternion.LookRotation(waypoint.position - base.transform.position);
+        Quaternion rotation = Quaternion.LookRotation(waypoint.position - transform.position);
         // With the default 0.02 s step and damping 25, the factor is 0.5, closing half the angle
         // each step.
-        base.transform.rotation = Quaternion.Lerp(base.transform.rotation, rotation, Time.deltaTime * rotationDamping);
+        transform.rotation = Quaternion.Lerp(transform.rotation, rotation, Time.deltaTime * rotationDamping);
         // Adds accel squared per step. 0.8 gives 0.64, so reaching 25 takes about 40 steps.
         currentSpeed = currentSpeed + (accel * accel);
-        base.transform.Translate(0f, 0f, Time.deltaTime * currentSpeed);
+        transform.Translate(0f, 0f, Time.deltaTime * currentSpeed);
         if (currentSpeed >= speedLimit)
         {
             currentSpeed = speedLimit;

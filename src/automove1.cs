@@ -18,26 +18,26 @@ public class automove1 : MonoBehaviour
     public float minSpeed = 1f;
     public float rotationDamping = 25f;
     private bool smoothRotation = true;
-    string[] arr = new string[] { "longidle", "Idlle", "Idle01", "Idle02" };
+    string[] idleClips = new string[] { "longidle", "Idlle", "Idle01", "Idle02" };
 
 
     private void Awake()
     {
-        string name = arr[UnityEngine.Random.Range(0, arr.Length)];
-        base.GetComponent<Animation>()[name].speed = 0.5f;
-        base.GetComponent<Animation>().Play(name);
-        base.GetComponent<Animation>().wrapMode = WrapMode.Loop;
+        string name = idleClips[UnityEngine.Random.Range(0, idleClips.Length)];
+        GetComponent<Animation>()[name].speed = 0.5f;
+        GetComponent<Animation>().Play(name);
+        GetComponent<Animation>().wrapMode = WrapMode.Loop;
 
-        base.GetComponent<Animation>()["Jump"].wrapMode = WrapMode.Once;
-        base.GetComponent<Animation>()["Jump"].layer = 1;
+        GetComponent<Animation>()["Jump"].wrapMode = WrapMode.Once;
+        GetComponent<Animation>()["Jump"].layer = 1;
         // The int overload excludes the max, so the limit is 20 to 29.
         speedLimit = UnityEngine.Random.Range(20, 30);
     }
 
     private void FixedUpdate()
     {
-        base.GetComponent<Animation>()["Gallop"].speed = 2f;
-        base.GetComponent<Animation>().CrossFade("Gallop", 0.2f);
+        GetComponent<Animation>()["Gallop"].speed = 2f;
+        GetComponent<Animation>().CrossFade("Gallop", 0.2f);
 
         RaycastHit hit;
         Vector3 rayDirection = transform.TransformDirection(Vector3.forward);
@@ -47,7 +47,7 @@ public class automove1 : MonoBehaviour
         {
             if (hit.collider.tag == "obstacle")
             {
-                base.GetComponent<Animation>().CrossFade("Jump", 0.2f);
+                GetComponent<Animation>().CrossFade("Jump", 0.2f);
             }
             if (Time.time > newtime)
             {
@@ -70,11 +70,11 @@ public class automove1 : MonoBehaviour
         // Skips turning if the waypoint is unset or destroyed, but still moves forward.
         if (waypoint && smoothRotation)
         {
-            Quaternion rotation = Quaternion.LookRotation(waypoint.position - base.transform.position);
-            base.transform.rotation = Quaternion.Slerp(base.transform.rotation, rotation, Time.deltaTime * rotationDamping);
+            Quaternion rotation = Quaternion.LookRotation(waypoint.position - transform.position);
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * rotationDamping);
         }
         currentSpeed = currentSpeed + (accel * accel);
-        base.transform.Translate(0f, 0f, Time.deltaTime * currentSpeed);
+        transform.Translate(0f, 0f, Time.deltaTime * currentSpeed);
         // The clamp runs after the move, so one step can exceed the limit by up to one increment.
         if (currentSpeed >= speedLimit)
         {
