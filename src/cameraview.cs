@@ -18,9 +18,9 @@ public class cameraview : MonoBehaviour {
 	
 		// Update is called once per frame
 	void Update () {
-			foreach (Touch h in Input.touches) 
+			foreach (Touch touch in Input.touches) 
 			{
-				if(h.phase==TouchPhase.Began&&button.HitTest(h.position))
+				if(touch.phase==TouchPhase.Began&&button.HitTest(touch.position))
 				{
 					// Views 0 and 1 hide tag. View 1 also hides player.
 					if(i==1||i==0)
@@ -42,7 +42,7 @@ public class cameraview : MonoBehaviour {
 					// some camera stays active throughout.
 					cameras[i].SetActive(true);
 				}
-				if(h.phase==TouchPhase.Ended&&button.HitTest(h.position))
+				if(touch.phase==TouchPhase.Ended&&button.HitTest(touch.position))
 				{
 					for(int j=0;j<cameras.Length;j++)
 					{

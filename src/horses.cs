@@ -3,7 +3,7 @@ using UnityEngine;
 public class horses : MonoBehaviour {
 public GameObject[] horse;
 public AudioSource[] HorseSounds;
-bool flag;
+bool soundsStarted;
 	/// <summary>
 	/// "horse" 0–5 activates that one horse. A missing key reads as 0, and other values activate
 	/// none.
@@ -30,15 +30,15 @@ bool flag;
 
 	}
 	void Update () {
-		// flag makes the hoof sounds start once per scene. They play only while "sound" is 0 (on)
+		// soundsStarted makes the hoof sounds start once per scene. They play only while "sound" is 0 (on)
 		// and the menu has set "start".
-		if(PlayerPrefs.GetInt("start")==1&&!flag&&PlayerPrefs.GetInt("sound")==0)
+		if(PlayerPrefs.GetInt("start")==1&&!soundsStarted&&PlayerPrefs.GetInt("sound")==0)
 		{
 			for(int i=0;i<HorseSounds.Length;i++)
 			{
 				HorseSounds[i].Play();
 			}
-				flag=true;
+				soundsStarted=true;
 				
 		}
 
