@@ -26,7 +26,7 @@ static class Play {
 	public const string pause = "click 48 432", resume = "click 400 312", restart = "click 400 240", home = "click 400 168";
 }
 
-public class JobTests {
+public class GameTests {
 	static void Near(float expected, float actual){ Assert.InRange(actual, expected - 0.02f, expected + 0.02f); }
 
 	[Fact]
