@@ -30,8 +30,8 @@ bool soundsStarted;
 
 	}
 	void Update () {
-		// soundsStarted makes the hoof sounds start once per scene. They play only while "sound" is 0 (on)
-		// and the menu has set "start".
+		// soundsStarted makes the hoof sounds start once per scene. They play only while "sound" is 0
+		// (on) and the menu has set "start".
 		if(PlayerPrefs.GetInt("start")==1&&!soundsStarted&&PlayerPrefs.GetInt("sound")==0)
 		{
 			for(int i=0;i<HorseSounds.Length;i++)
